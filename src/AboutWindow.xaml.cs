@@ -1,0 +1,64 @@
+namespace YouBit
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Windows;
+    using System.Windows.Input;
+    using System.Windows.Navigation;
+    using YouBit.Utility;
+
+    public partial class AboutWindow : Window
+    {
+        /// <summary>
+        /// Backing field for a single shared About window reused by OpenAbout.
+        /// </summary>
+        private static AboutWindow _Instance;
+        public static AboutWindow Instance
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _Instance; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _Instance = value; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AboutWindow()
+        {
+            this.InitializeComponent();
+            // The window has no system chrome, so dragging the custom title bar is the only way to
+            // move it.
+            this.TitleBar.MouseLeftButtonDown += new MouseButtonEventHandler(this.TitleBar_MouseLeftButtonDown);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TitleBar_MouseLeftButtonDown(object o, MouseButtonEventArgs q)
+        {
+            // DragMove only works while the left button is down, which this handler guarantees.
+            base.DragMove();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ButtonCloseWindow_Click(object o, RoutedEventArgs q)
+        {
+            this.Close();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Hyperlink_RequestNavigate(object o, RequestNavigateEventArgs q)
+        {
+            URLExtensions.Open(q.Uri.AbsoluteUri);
+            // Marked handled so the frame does not also try to navigate to the link.
+            q.Handled = true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OpenAbout(object o, EventArgs q)
+        {
+            // Reuses the stored instance rather than opening a second About window; the stored
+            // reference is still kept after the window closes.
+            AboutWindow window = (AboutWindow.Instance == null) ? new AboutWindow() : AboutWindow.Instance;
+            window.Show();
+            AboutWindow.Instance = window;
+        }
+    }
+}
