@@ -12,6 +12,7 @@ namespace YouBit
     using YouBit.Properties;
     using YouBit.Utility;
     using static Utility.UtilityFunctions;
+    using Settings = YouBit.Properties.Settings;
 
 
     /// <summary>
@@ -100,7 +101,7 @@ namespace YouBit
                 StackPanelParent.Visibility = Visibility.Hidden;
                 TextBlockLoginSuccess.Visibility = Visibility.Visible;
 
-                new MainApplicationWindow().Show();
+                new MainWindow().Show();
                 Close();
             }
             else

@@ -1,7 +1,7 @@
 namespace YouBit
 {
     using NYoutubeDL;
-    using NYoutubeDL.Helpers.Enums;
+    using static NYoutubeDL.Helpers.Enums;
     using NYoutubeDL.Models;
     using System.Collections.Generic;
     using System.ComponentModel;
