@@ -56,7 +56,14 @@ namespace YouBit
 
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            Process.Start(e.Uri.ToString());
+            URLExtensions.Open(e.Uri.AbsoluteUri);
+        }
+
+        private void ButtonAcceptTerms_Click(object sender, RoutedEventArgs e)
+        {
+            Settings.Default.AcceptedTermsConditions = true;
+            Settings.Default.Save();
+            DialogHost.CloseDialogCommand.Execute(null, LoginWindow);
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace YouBit.Utility
                     return true;
                 }
             }
-            catch (HttpRequestException ex)
+            catch (Exception ex)
             {
                 LogToFile("Login failed: " + ex.Message);
                 return false;
