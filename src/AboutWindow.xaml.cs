@@ -28,6 +28,7 @@ namespace YouBit
             // The window has no system chrome, so dragging the custom title bar is the only way to
             // move it.
             this.TitleBar.MouseLeftButtonDown += new MouseButtonEventHandler(this.TitleBar_MouseLeftButtonDown);
+            this.Closed += (o, q) => AboutWindow.Instance = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,10 +53,10 @@ namespace YouBit
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OpenAbout(object o, EventArgs q)
+        internal static void OpenAbout(object o, EventArgs q)
         {
-            // Reuses the stored instance rather than opening a second About window; the stored
-            // reference is still kept after the window closes.
+            // Reuses the stored instance rather than opening a second About window; the constructor
+            // clears the stored reference when the window closes, so a closed window is not shown.
             AboutWindow window = (AboutWindow.Instance == null) ? new AboutWindow() : AboutWindow.Instance;
             window.Show();
             AboutWindow.Instance = window;

@@ -1,5 +1,9 @@
+using System;
+using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using JObject = Newtonsoft.Json.Linq.JObject;
+using YouBit.Utility;
 
 namespace YouBit
 {
@@ -62,6 +66,21 @@ namespace YouBit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private async void RefreshData()
         {
+            try
+            {
+                using (HttpClient client = new HttpClient())
+                {
+                    string serverUrl = Extensions.Settings<string>(Strings.SettingsSection(), Strings.ServerUrlKey());
+                    JObject stats = JObject.Parse(await client.GetStringAsync(serverUrl + "stats?username=" + Uri.EscapeDataString(UtilityFunctions.CurrentUser.Username)));
+                    DatabaseCount = ((long)stats["DatabaseCount"]).ToString("N0");
+                    PersonalCount = ((long)stats["PersonalCount"]).ToString("N0");
+                    TotalUsers = ((long)stats["TotalUsers"]).ToString("N0");
+                }
+            }
+            catch (Exception ex)
+            {
+                UtilityFunctions.LogToFile("Refreshing the counts failed: " + ex.Message);
+            }
         }
     }
 }

@@ -62,16 +62,21 @@ namespace YouBit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateCardStates()
         {
+            ApplyCardVisibility();
+            ApplyHelpCardVisibility();
+            UpdateAtomBlobStates();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyCardVisibility()
         {
+            CardVideos.Visibility = DataGridVideos.Items.Count > 0 ? Visibility.Visible : Visibility.Collapsed;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyHelpCardVisibility()
         {
+            CardHelp.Visibility = HTUButton.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
         }
 
         /// <summary>
@@ -87,24 +92,35 @@ namespace YouBit
             {
                 buttonLoading = value;
                 NotifyPropertyChanged();
+                NotifyPropertyChanged(nameof(ButtonLoadingB));
             }
         }
 
         /// <summary>
         /// Inverse of ButtonLoading. Visible gives Collapsed, and Collapsed or Hidden gives
-        /// Visible, so exactly one of the two elements is shown. This getter is computed, and the
-        /// ButtonLoading setter raises PropertyChanged only for its own name.
+        /// Visible, so exactly one of the two elements is shown. This getter is computed, so the
+        /// ButtonLoading setter raises PropertyChanged for it as well.
         /// </summary>
         public Visibility ButtonLoadingB => (ButtonLoading == Visibility.Visible) ? Visibility.Collapsed : Visibility.Visible;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TextBoxURLBrowse_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
+            // The first click selects the whole address, so pasting replaces it.
+            if (!TextBoxURLBrowse.IsKeyboardFocusWithin)
+            {
+                TextBoxURLBrowse.Focus();
+                TextBoxURLBrowse.SelectAll();
+                e.Handled = true;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateAtomBlobStates()
         {
+            bool ready = DataGridVideos.Items.Count > 0 && !isProcessing;
+            ButtonStartConversion.IsEnabled = ready;
+            ButtonClearVideos.IsEnabled = ready;
         }
     }
 }

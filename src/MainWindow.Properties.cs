@@ -47,11 +47,16 @@ namespace YouBit
         [SuppressMessage("CodeQuality", "IDE0051:Remove unused private members", Justification = "<Pending>")]
         private void SortDataGrid()
         {
+            DataGridVideos.Items.SortDescriptions.Clear();
+            DataGridVideos.Items.SortDescriptions.Add(new SortDescription(nameof(Videos.URL), ListSortDirection.Ascending));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RaiseDownloadButtons(Videos videos)
         {
+            DataGridVideos.SelectedItem = videos;
+            SortDataGrid();
+            UpdateCardStates();
         }
     }
 }

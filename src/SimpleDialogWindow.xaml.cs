@@ -97,6 +97,24 @@ namespace YouBit
             Close();
         }
 
+        private void ButtonOK_Click(object sender, RoutedEventArgs e)
+        {
+            Answer = UserDialogResponse.OK;
+            Close();
+        }
+
+        private void ButtonYes_Click(object sender, RoutedEventArgs e)
+        {
+            Answer = UserDialogResponse.YES;
+            Close();
+        }
+
+        private void ButtonNo_Click(object sender, RoutedEventArgs e)
+        {
+            Answer = UserDialogResponse.NO;
+            Close();
+        }
+
         /// <summary>
         /// Closes without setting Answer.
         /// </summary>
