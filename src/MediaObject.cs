@@ -117,12 +117,12 @@ namespace YouBit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartDownload()
         {
-            this.YoutubeDL.DownloadAsync(this.URL);
+            this.DownloadProcess = this.YoutubeDL.DownloadAsync(this.URL);
         }
 
         /// <summary>
-        /// Guarded by Downloading, but the flag is set false once the download is started, so a
-        /// later call passes the guard again.
+        /// Guarded by Downloading, which is set once the download is started, so a later call
+        /// returns without starting it again.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void BeginDownload()
@@ -136,7 +136,7 @@ namespace YouBit
             Settings.ProgressBar.IsIndeterminate = false;
             this.ApplyFormat();
             this.StartDownload();
-            this.Downloading = false;
+            this.Downloading = true;
         }
 
         /// <summary>

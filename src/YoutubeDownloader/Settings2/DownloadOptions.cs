@@ -83,154 +83,221 @@ namespace YoutubeDownloader.Settings2 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal static DownloadOptions GetDefault() {
-            return default;
+            if (defaultInstance == null)
+                defaultInstance = new DownloadOptions();
+            return defaultInstance;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal static void SetDefault(object o) {}
+        internal static void SetDefault(object o) {
+            defaultInstance = (DownloadOptions)o;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        public void AddStateChanged(EventHandler o) {}
+        public void AddStateChanged(EventHandler o) {
+            stateChanged += o;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        public void RemoveStateChanged(EventHandler o) {}
+        public void RemoveStateChanged(EventHandler o) {
+            stateChanged -= o;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected virtual void OnStateChanged() {}
+        protected virtual void OnStateChanged() {
+            stateChanged?.Invoke(this, EventArgs.Empty);
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public DownloadOptions() {}
+        public DownloadOptions() {
+            Defaults();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        void Defaults() {}
+        void Defaults() {
+            Quiet = false;
+            OutputTemplate = "%(title)s (%(uploader)s).%(ext)s";
+            CookieFile = null;
+            VideoUrl = null;
+            Format = AudioFormat.Mp3;
+            KeepVideo = false;
+            EmbedThumbnail = false;
+            NoOverwrites = false;
+            AudioQuality = 5;
+            ExtractAudio = true;
+            AddMetadata = false;
+            Retries = 10;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void Reset() {}
+        public void Reset() {
+            Defaults();
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void Validate() {}
+        public void Validate() {
+            AudioQuality = Math.Clamp(AudioQuality, 0, 9);
+            Retries = Math.Max(Retries, 0);
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetQuiet() {
-            return true;
+            return Quiet;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetQuiet(bool o) {}
+        internal void SetQuiet(bool o) {
+            Quiet = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal string GetOutputTemplate() {
-            return default;
+            return OutputTemplate;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetOutputTemplate(string o) {}
+        internal void SetOutputTemplate(string o) {
+            OutputTemplate = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal string GetCookieFile() {
-            return default;
+            return CookieFile;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetCookieFile(string o) {}
+        internal void SetCookieFile(string o) {
+            CookieFile = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal string GetVideoUrl() {
-            return default;
+            return VideoUrl;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetVideoUrl(string o) {}
+        internal void SetVideoUrl(string o) {
+            VideoUrl = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal AudioFormat GetAudioFormat() {
-            return default;
+            return Format;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetAudioFormat(AudioFormat o) {}
+        internal void SetAudioFormat(AudioFormat o) {
+            Format = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetKeepVideo() {
-            return true;
+            return KeepVideo;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetKeepVideo(bool o) {}
+        internal void SetKeepVideo(bool o) {
+            KeepVideo = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetEmbedThumbnail() {
-            return true;
+            return EmbedThumbnail;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetEmbedThumbnail(bool o) {}
+        internal void SetEmbedThumbnail(bool o) {
+            EmbedThumbnail = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetNoOverwrites() {
-            return true;
+            return NoOverwrites;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetNoOverwrites(bool o) {}
+        internal void SetNoOverwrites(bool o) {
+            NoOverwrites = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal int GetRetries() {
-            return default;
+            return Retries;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetRetries(int o) {}
+        internal void SetRetries(int o) {
+            Retries = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetExtractAudio() {
-            return true;
+            return ExtractAudio;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetExtractAudio(bool o) {}
+        internal void SetExtractAudio(bool o) {
+            ExtractAudio = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetAddMetadata() {
-            return true;
+            return AddMetadata;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetAddMetadata(bool o) {}
+        internal void SetAddMetadata(bool o) {
+            AddMetadata = o;
+            OnStateChanged();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal int GetAudioQuality() {
-            return default;
+            return AudioQuality;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetAudioQuality(int o) {}
+        internal void SetAudioQuality(int o) {
+            AudioQuality = o;
+            OnStateChanged();
+        }
     }
 }
