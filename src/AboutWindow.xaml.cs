@@ -27,33 +27,33 @@ namespace YouBit
             this.InitializeComponent();
             // The window has no system chrome, so dragging the custom title bar is the only way to
             // move it.
-            this.TitleBar.MouseLeftButtonDown += new MouseButtonEventHandler(this.TitleBar_MouseLeftButtonDown);
-            this.Closed += (o, q) => AboutWindow.Instance = null;
+            this.TitleBar.MouseLeftButtonDown += this.TitleBar_MouseLeftButtonDown;
+            this.Closed += (sender, e) => AboutWindow.Instance = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void TitleBar_MouseLeftButtonDown(object o, MouseButtonEventArgs q)
+        private void TitleBar_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // DragMove only works while the left button is down, which this handler guarantees.
             base.DragMove();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ButtonCloseWindow_Click(object o, RoutedEventArgs q)
+        private void ButtonCloseWindow_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Hyperlink_RequestNavigate(object o, RequestNavigateEventArgs q)
+        private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            URLExtensions.Open(q.Uri.AbsoluteUri);
+            URLExtensions.Open(e.Uri.AbsoluteUri);
             // Marked handled so the frame does not also try to navigate to the link.
-            q.Handled = true;
+            e.Handled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void OpenAbout(object o, EventArgs q)
+        internal static void OpenAbout(object sender, EventArgs e)
         {
             // Reuses the stored instance rather than opening a second About window; the constructor
             // clears the stored reference when the window closes, so a closed window is not shown.

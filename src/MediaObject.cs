@@ -57,7 +57,7 @@ namespace YouBit
             this.YoutubeDL.VideoUrl = url;
             // Progress reaches the UI only through this subscription to the Info object's property
             // changes.
-            this.YoutubeDL.Info.PropertyChanged += new PropertyChangedEventHandler(this.OnInfoChanged);
+            this.YoutubeDL.Info.PropertyChanged += this.OnInfoChanged;
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace YouBit
         /// playlist info or has no title.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnInfoChanged(object o, PropertyChangedEventArgs q)
+        private void OnInfoChanged(object sender, PropertyChangedEventArgs e)
         {
-            PlaylistDownloadInfo info = o as PlaylistDownloadInfo;
+            PlaylistDownloadInfo info = sender as PlaylistDownloadInfo;
             if (info == null)
             {
                 Settings.ProgressBar.IsIndeterminate = true;
@@ -154,10 +154,10 @@ namespace YouBit
             }
             else
             {
-                string text = info.Videos.Select<VideoDownloadInfo, string>(x => x.Title).FirstOrDefault<string>();
+                string text = info.Videos.Select(x => x.Title).FirstOrDefault();
                 // FirstOrDefault yields null for an empty list, which falls back to the generic
                 // label.
-                Settings.DownloadLabel.Content = (object.ReferenceEquals(text, null) ? "Downloading..." : text);
+                Settings.DownloadLabel.Content = text ?? "Downloading...";
             }
         }
     }

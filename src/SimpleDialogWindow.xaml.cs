@@ -54,11 +54,11 @@ namespace YouBit
         /// <summary>
         /// Title defaults to empty, and the buttons default to OK and Cancel.
         /// </summary>
-        public SimpleDialogWindow(string q, string title = "", UserDialogOptions options = UserDialogOptions.OKCANCEL)
+        public SimpleDialogWindow(string question, string title = "", UserDialogOptions options = UserDialogOptions.OKCANCEL)
         {
             InitializeComponent();
 
-            Question = q;
+            Question = question;
             QuestionTitle = title;
 
             // Must run after InitializeComponent, because the button fields are null until the
@@ -70,11 +70,11 @@ namespace YouBit
             SizeToContent = SizeToContent.WidthAndHeight;
         }
 
-        void UpdateOptions(UserDialogOptions o)
+        void UpdateOptions(UserDialogOptions options)
         {
             // Only the buttons for the chosen option are shown; any other value leaves every
             // button in its markup state.
-            switch (o)
+            switch (options)
             {
                 case UserDialogOptions.OK:
                     ButtonOKSolo.Visibility = Visibility.Visible;

@@ -90,20 +90,20 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal static void SetDefault(object o) {
-            defaultInstance = (DownloadOptions)o;
+        internal static void SetDefault(object value) {
+            defaultInstance = (DownloadOptions)value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        public void AddStateChanged(EventHandler o) {
-            stateChanged += o;
+        public void AddStateChanged(EventHandler handler) {
+            stateChanged += handler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        public void RemoveStateChanged(EventHandler o) {
-            stateChanged -= o;
+        public void RemoveStateChanged(EventHandler handler) {
+            stateChanged -= handler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -152,8 +152,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetQuiet(bool o) {
-            Quiet = o;
+        internal void SetQuiet(bool value) {
+            Quiet = value;
             OnStateChanged();
         }
 
@@ -165,8 +165,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetOutputTemplate(string o) {
-            OutputTemplate = o;
+        internal void SetOutputTemplate(string value) {
+            OutputTemplate = value;
             OnStateChanged();
         }
 
@@ -178,8 +178,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetCookieFile(string o) {
-            CookieFile = o;
+        internal void SetCookieFile(string value) {
+            CookieFile = value;
             OnStateChanged();
         }
 
@@ -191,8 +191,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetVideoUrl(string o) {
-            VideoUrl = o;
+        internal void SetVideoUrl(string value) {
+            VideoUrl = value;
             OnStateChanged();
         }
 
@@ -204,8 +204,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetAudioFormat(AudioFormat o) {
-            Format = o;
+        internal void SetAudioFormat(AudioFormat value) {
+            Format = value;
             OnStateChanged();
         }
 
@@ -217,8 +217,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetKeepVideo(bool o) {
-            KeepVideo = o;
+        internal void SetKeepVideo(bool value) {
+            KeepVideo = value;
             OnStateChanged();
         }
 
@@ -230,8 +230,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetEmbedThumbnail(bool o) {
-            EmbedThumbnail = o;
+        internal void SetEmbedThumbnail(bool value) {
+            EmbedThumbnail = value;
             OnStateChanged();
         }
 
@@ -243,8 +243,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetNoOverwrites(bool o) {
-            NoOverwrites = o;
+        internal void SetNoOverwrites(bool value) {
+            NoOverwrites = value;
             OnStateChanged();
         }
 
@@ -256,8 +256,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetRetries(int o) {
-            Retries = o;
+        internal void SetRetries(int value) {
+            Retries = value;
             OnStateChanged();
         }
 
@@ -269,8 +269,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetExtractAudio(bool o) {
-            ExtractAudio = o;
+        internal void SetExtractAudio(bool value) {
+            ExtractAudio = value;
             OnStateChanged();
         }
 
@@ -282,8 +282,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetAddMetadata(bool o) {
-            AddMetadata = o;
+        internal void SetAddMetadata(bool value) {
+            AddMetadata = value;
             OnStateChanged();
         }
 
@@ -295,8 +295,8 @@ namespace YoutubeDownloader.Settings2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetAudioQuality(int o) {
-            AudioQuality = o;
+        internal void SetAudioQuality(int value) {
+            AudioQuality = value;
             OnStateChanged();
         }
     }
