@@ -64,7 +64,7 @@ namespace YouBit
         {
             ApplyCardVisibility();
             ApplyHelpCardVisibility();
-            UpdateAtomBlobStates();
+            UpdateButtonStates();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,7 +116,7 @@ namespace YouBit
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateAtomBlobStates()
+        private void UpdateButtonStates()
         {
             bool ready = DataGridVideos.Items.Count > 0 && !isProcessing;
             ButtonStartConversion.IsEnabled = ready;
