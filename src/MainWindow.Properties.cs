@@ -52,9 +52,9 @@ namespace YouBit
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RaiseDownloadButtons(Videos videos)
+        private void RaiseDownloadButtons(Videos video)
         {
-            DataGridVideos.SelectedItem = videos;
+            DataGridVideos.SelectedItem = video;
             SortDataGrid();
             UpdateCardStates();
         }
